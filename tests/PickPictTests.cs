@@ -17,16 +17,17 @@ namespace PickPict
             Form1 form = new Form1();
             Control board = form.Controls.OfType<PictureBox>().Single();
             Label result = form.Controls.OfType<Label>().Single();
+            TextBox name = form.Controls.OfType<TextBox>().Single();
             Click(form, "Recognize");
             Assert.Equal("Nothing learned yet.", result.Text);
 
             Draw(board, 20, 20, 100, 22, 200, 20);
             Click(form, "Learn");
             Assert.Empty(HandWord.HandLineSrcs);
-            form.Controls.OfType<TextBox>().Single().Text = "one";
+            name.Text = "one";
             Click(form, "Learn");
             Draw(board, 100, 20, 100, 200);
-            form.Controls.OfType<TextBox>().Single().Text = "stick";
+            name.Text = "stick";
             Click(form, "Learn");
 
             Draw(board, 25, 25, 110, 25, 190, 30);
