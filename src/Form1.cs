@@ -66,22 +66,22 @@ namespace PickPict
                 return;
             }
             word.Name = nameBox.Text;
-            HandWord.HandLineSrcs.Add(word);
+            HandWord.HandWordSrcs.Add(word);
             result.Text = "Learned " + word.Name;
             ClearBoard();
         }
 
         void Recognize(object sender, EventArgs e)
         {
-            if (HandWord.HandLineSrcs.Count == 0)
+            if (HandWord.HandWordSrcs.Count == 0)
             {
                 result.Text = "Nothing learned yet.";
                 return;
             }
-            foreach (HandWord src in HandWord.HandLineSrcs)
+            foreach (HandWord src in HandWord.HandWordSrcs)
                 src.Score = 0;
             ScorePointer.RunPointScoreSystem(word);
-            HandWord best = HandWord.HandLineSrcs.OrderByDescending(w => w.Score).First();
+            HandWord best = HandWord.HandWordSrcs.OrderByDescending(w => w.Score).First();
             result.Text = best.Name + ": " + best.Score;
         }
     }

@@ -10,7 +10,7 @@ namespace PickPict
         /// <summary>
         /// The learned samples.
         /// </summary>
-        public static List<HandWord> HandLineSrcs = new List<HandWord>();
+        public static List<HandWord> HandWordSrcs = new List<HandWord>();
 
         public List<HandLine> ComMade = new List<HandLine>();
         public string Name;

@@ -4,7 +4,7 @@ using System.Linq;
 namespace PickPict
 {
     /// <summary>
-    /// Scores every stored sample in HandWord.HandLineSrcs against one drawn character; points only
+    /// Scores every stored sample in HandWord.HandWordSrcs against one drawn character; points only
     /// accumulate, so callers compare totals afterwards.
     /// </summary>
     class ScorePointer
@@ -14,7 +14,7 @@ namespace PickPict
         /// </summary>
         public static void FirstPointScore(HandWord des)
         {
-            foreach (HandWord src in HandWord.HandLineSrcs)
+            foreach (HandWord src in HandWord.HandWordSrcs)
             {
                 // Equal stroke counts earn 50 and a difference of one earns 10; the two tests
                 // exclude each other, so a sample gets at most 50 here.
@@ -30,7 +30,7 @@ namespace PickPict
         /// </summary>
         public static void SecondPointScore(HandWord des)
         {
-            foreach (HandWord src in HandWord.HandLineSrcs)
+            foreach (HandWord src in HandWord.HandWordSrcs)
                 for (int i = 0; i < src.ComMade.Count && i < des.ComMade.Count; i++)
                 {
                     // Strokes are paired by index, so only the first min(count) strokes are
@@ -57,7 +57,7 @@ namespace PickPict
         /// </summary>
         public static void ThirdPointScore(HandWord des)
         {
-            foreach (HandWord src in HandWord.HandLineSrcs)
+            foreach (HandWord src in HandWord.HandWordSrcs)
                 for (int i = 0; i < src.ComMade.Count && i < des.ComMade.Count; i++)
                 {
                     // Length difference tiers give 25, 12 or 5, so an exact-length stroke earns
@@ -79,7 +79,7 @@ namespace PickPict
 
             // Each angle pair within 5 earns one point, so longer strokes with more angles can
             // outweigh the fixed tiers above.
-            foreach (HandWord src in HandWord.HandLineSrcs)
+            foreach (HandWord src in HandWord.HandWordSrcs)
                 for (int i = 0; i < src.ComMade.Count && i < des.ComMade.Count; i++)
                     for (int j = 0; j < src.ComMade[i].SomeAngle.Count && j < des.ComMade[i].SomeAngle.Count; j++)
                     {
@@ -93,7 +93,7 @@ namespace PickPict
         /// </summary>
         public static void FifthPointScore(HandWord des)
         {
-            foreach (HandWord src in HandWord.HandLineSrcs)
+            foreach (HandWord src in HandWord.HandWordSrcs)
                 for (int i = 0; i < src.ComMade.Count && i < des.ComMade.Count; i++)
                     for (int j = 0; j < src.ComMade[i].Toward.Count && j < des.ComMade[i].Toward.Count; j++)
                     {

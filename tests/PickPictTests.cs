@@ -13,7 +13,7 @@ namespace PickPict
         [Fact]
         public void LearnsTwoCharactersAndRecognizesTheNearer()
         {
-            HandWord.HandLineSrcs = new List<HandWord>();
+            HandWord.HandWordSrcs = new List<HandWord>();
             Form1 form = new Form1();
             Control board = form.Controls.OfType<PictureBox>().Single();
             Label result = form.Controls.OfType<Label>().Single();
@@ -23,7 +23,7 @@ namespace PickPict
 
             Draw(board, 20, 20, 100, 22, 200, 20);
             Click(form, "Learn");
-            Assert.Empty(HandWord.HandLineSrcs);
+            Assert.Empty(HandWord.HandWordSrcs);
             name.Text = "one";
             Click(form, "Learn");
             Draw(board, 100, 20, 100, 200);
@@ -52,7 +52,7 @@ namespace PickPict
             HandLine line = new HandLine(Enumerable.Range(0, xy.Length / 2).Select(i => new Point(xy[2 * i], xy[2 * i + 1])).ToList());
             for (int i = 0; i < strokes; i++)
                 drawn.ComMade.Add(line);
-            HandWord.HandLineSrcs = new List<HandWord> { sample };
+            HandWord.HandWordSrcs = new List<HandWord> { sample };
             ScorePointer.RunPointScoreSystem(drawn);
             Assert.Equal(expected, sample.Score);
         }
