@@ -11,8 +11,8 @@ namespace PickPict
     {
         public Point BeginPoint, EndPoint;
         public double PixLong;
-        public List<double> SomeAngle = new List<double>();
-        public List<int> Toward = new List<int>();
+        public List<double> Angles = new List<double>();
+        public List<int> Directions = new List<int>();
 
         public HandLine(List<Point> points)
         {
@@ -22,9 +22,9 @@ namespace PickPict
             {
                 PixLong += Drawor.Distance(points[i - 1], points[i]);
                 double angle = Math.Atan2(points[i].Y - points[i - 1].Y, points[i].X - points[i - 1].X) * 180 / Math.PI;
-                SomeAngle.Add(angle);
+                Angles.Add(angle);
                 // Eight sectors of 45 degrees, each centred on a straight or diagonal direction.
-                Toward.Add(((int)Math.Round(angle / 45) + 8) % 8);
+                Directions.Add(((int)Math.Round(angle / 45) + 8) % 8);
             }
         }
     }

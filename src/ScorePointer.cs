@@ -81,9 +81,9 @@ namespace PickPict
             // outweigh the fixed tiers above.
             foreach (HandWord src in HandWord.HandWordSrcs)
                 for (int i = 0; i < src.ComMade.Count && i < des.ComMade.Count; i++)
-                    for (int j = 0; j < src.ComMade[i].SomeAngle.Count && j < des.ComMade[i].SomeAngle.Count; j++)
+                    for (int j = 0; j < src.ComMade[i].Angles.Count && j < des.ComMade[i].Angles.Count; j++)
                     {
-                        if (Math.Abs(src.ComMade[i].SomeAngle[j] - des.ComMade[i].SomeAngle[j]) < 5)
+                        if (Math.Abs(src.ComMade[i].Angles[j] - des.ComMade[i].Angles[j]) < 5)
                             src.AddScore(1);
                     }
                 
@@ -95,10 +95,10 @@ namespace PickPict
         {
             foreach (HandWord src in HandWord.HandWordSrcs)
                 for (int i = 0; i < src.ComMade.Count && i < des.ComMade.Count; i++)
-                    for (int j = 0; j < src.ComMade[i].Toward.Count && j < des.ComMade[i].Toward.Count; j++)
+                    for (int j = 0; j < src.ComMade[i].Directions.Count && j < des.ComMade[i].Directions.Count; j++)
                     {
                         // One point per index where the direction values are equal.
-                        if (src.ComMade[i].Toward[j] == des.ComMade[i].Toward[j])
+                        if (src.ComMade[i].Directions[j] == des.ComMade[i].Directions[j])
                             src.AddScore(1);
                     }
 
