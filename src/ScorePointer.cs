@@ -74,7 +74,7 @@ namespace PickPict
         /// <summary>
         /// 4
         /// </summary>
-        public static void FourPointScore(HandWord des)
+        public static void FourthPointScore(HandWord des)
         {
 
             // Each angle pair within 5 earns one point, so longer strokes with more angles can
@@ -112,7 +112,7 @@ namespace PickPict
             FirstPointScore(des);
             SecondPointScore(des);
             ThirdPointScore(des);
-            FourPointScore(des);
+            FourthPointScore(des);
             FifthPointScore(des);
         }        
     }
