@@ -55,7 +55,7 @@ namespace PickPict
         void ClearBoard()
         {
             word = new HandWord();
-            board.Image = new Bitmap(300, 300);
+            board.Image = new Bitmap(board.Width, board.Height);
         }
 
         void Learn(object sender, EventArgs e)
